@@ -41,10 +41,11 @@ public class CheckpointTriggerScript : MonoBehaviour
         {
             gameManagerScript.CheckpointPassed(checkpointScore);
 
-            // One parachute coroutine per counted item; a score of zero spawns none.
+            // One parachute coroutine per counted item; a score of zero spawns none. They run on
+            // the spawner, so hiding this group below does not end them before their wait.
             for(int i = 0; i < checkpointScore; i++)
             {
-                StartCoroutine(parachuteSpawnerScript.GenerateParachute());
+                parachuteSpawnerScript.StartCoroutine(parachuteSpawnerScript.GenerateParachute());
             }
 
             checkpointGroupObjects.SetActive(false);

@@ -64,10 +64,10 @@ public class EndlessCheckpointTriggerScript : MonoBehaviour
                 endlessGameManagerScript.CheckpointPassed(checkpointScore);
             }
             // One parachute coroutine is started per item counted, so three items passed give
-            // three parachutes.
+            // three parachutes; they run on the spawner, so destroying this trigger does not end them.
             for (int i = 0;i< checkpointScore; i++)
                         {
-                    StartCoroutine(parachuteSpawnerScript.GenerateParachute());
+                    parachuteSpawnerScript.StartCoroutine(parachuteSpawnerScript.GenerateParachute());
                     }
             foreach (GameObject obj in cellObjects)
             {

@@ -81,6 +81,8 @@ public class EndlessManagerScript : MonoBehaviour
         obstaclePrefabs.Add(obstacle1Prefab);
         obstaclePrefabs.Add(obstacle2Prefab);
         obstaclePrefabs.Add(obstacle3Prefab);
+        // Items are placed around this x, so it is read before the first cell spawns its items.
+        playerDefaultXPos = playerObject.transform.position.x;
         // The first cell is made before the item list is filled below, so GenerateItems here reads
         // a null list of prefabs only if it used itemPrefabs; it picks by field instead.
         GenerateCell();
@@ -93,10 +95,6 @@ public class EndlessManagerScript : MonoBehaviour
         itemPrefabs.Add(item3Prefab);
         itemPrefabs.Add(item4Prefab);
         itemPrefabs.Add(item5Prefab);
-
-        // Items are placed around this x, so it must be read before any item spawns after the
-        // first cell.
-        playerDefaultXPos = playerObject.transform.position.x;
     }
 
     void Update()

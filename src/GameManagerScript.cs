@@ -208,10 +208,10 @@ public class GameManagerScript : MonoBehaviour
 			}
 
 
-			// Evaluation runs before ScoreMultiplier here, so it reads the finalScore from the
-			// last checkpoint. LevelPassed recomputes first.
-			levelScoreManagerScript.EvaluateScore();
+			// The final score is computed first, so the crowns are graded on the score shown, as
+			// in LevelPassed.
 			ScoreMultiplier();
+			levelScoreManagerScript.EvaluateScore();
 
 
 		}

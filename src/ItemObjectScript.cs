@@ -9,12 +9,16 @@ using UnityEngine.UI;
 public class ItemObjectScript : MonoBehaviour
 {
 	private GameManagerScript gameManagerScript;
+	private EndlessGameManagerScript endlessGameManagerScript;
 	private Rigidbody2D rb;
 
 	// Start is called before the first frame update
 	void Start()
 	{
-		gameManagerScript = GameObject.Find("GameManager").GetComponent<GameManagerScript>();
+		if (GlobalScript.currentGameMode == 0)
+			gameManagerScript = GameObject.Find("GameManager").GetComponent<GameManagerScript>();
+		else if (GlobalScript.currentGameMode == 1)
+			endlessGameManagerScript = GameObject.Find("GameManager").GetComponent<EndlessGameManagerScript>();
 		rb = gameObject.GetComponent<Rigidbody2D>();
 	}
 
@@ -35,7 +39,7 @@ public class ItemObjectScript : MonoBehaviour
 		{
 			// Slippery while in contact so items slide off obstacles, then sticky again on exit so
 			// they hold in the stack.
-			rb.sharedMaterial = gameManagerScript.slipperyPhysMat;
+			rb.sharedMaterial = GlobalScript.currentGameMode == 0 ? gameManagerScript.slipperyPhysMat : endlessGameManagerScript.slipperyPhysMat;
 
 		}
 
@@ -46,7 +50,7 @@ public class ItemObjectScript : MonoBehaviour
 
 		if (other.gameObject.tag == "Obstacle" || other.gameObject.tag == "Barrier")
 		{
-			rb.sharedMaterial = gameManagerScript.stickyPhysMat;
+			rb.sharedMaterial = GlobalScript.currentGameMode == 0 ? gameManagerScript.stickyPhysMat : endlessGameManagerScript.stickyPhysMat;
 
 		}
 

@@ -8,7 +8,6 @@ public class ParachuteSpawnerScript : MonoBehaviour
 
 	public GameObject parachutePrefab;
 	public GameObject playerObject;
-	private GameObject parachuteObject;
 
 	// Start is called before the first frame update
 	void Start()
@@ -27,9 +26,8 @@ public class ParachuteSpawnerScript : MonoBehaviour
 		float spawnPointX = UnityEngine.Random.Range(playerObject.transform.localPosition.x - 1, playerObject.transform.localPosition.x + 1);
 		float spawnPointY = UnityEngine.Random.Range(playerObject.transform.localPosition.y - 1, playerObject.transform.localPosition.y + 1);
 
-		parachuteObject = Instantiate(parachutePrefab, new Vector3(spawnPointX, spawnPointY, playerObject.transform.position.z), transform.rotation);
-		// Only the latest instance is held in the field, so overlapping runs each destroy whatever
-		// the field holds when their wait ends.
+		// Each run keeps its own parachute, so overlapping runs each destroy the one they made.
+		GameObject parachuteObject = Instantiate(parachutePrefab, new Vector3(spawnPointX, spawnPointY, playerObject.transform.position.z), transform.rotation);
 		parachuteObject.transform.parent = GameObject.Find("ParachutesGroup").transform;
 		parachuteObject.GetComponent<Rigidbody2D>().velocity = new Vector2(0, -1);
 
