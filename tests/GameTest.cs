@@ -24,7 +24,7 @@ public abstract class GameTest
     /// <summary>From the main menu through a SceneTransition button, then past the countdown when asked.</summary>
     protected static void Enter(string transition, bool pastCountdown = true)
     {
-        Run("click SceneTransition." + transition, "wait 1.6");
+        Run("click SceneTransition." + transition, "wait 1.5");
         if (pastCountdown) Run("wait 4");
     }
 
