@@ -253,6 +253,9 @@ public class LevelTests : GameTest
         Assert.False(Active("TryPanel"));
         Assert.Equal(1, Time.timeScale);
 
+        Run("wait 4", "touch Player LevelTopTrigger", "wait 0.1", "click SceneTransition.ChooseScreenReturn", "wait 1.5");
+        Assert.Equal("Moon", Scene);
+
         GameObject music = Obj("Music");
         Run("wait 4", "touch Player LevelBottomTrigger", "wait 0.1", "click TransitionToTryAgain.TranstoTryPanel", "click ExitTransition.ExitButton");
         Assert.Equal("MainMenu", Scene);

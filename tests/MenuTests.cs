@@ -123,6 +123,7 @@ public class MenuTests : GameTest
 
     [Theory]
     [InlineData("PlayGame", 1)]
+    [InlineData("Mars", 1)]
     [InlineData("MarsPlanetSelect", 2)]
     [InlineData("EndlessSelect", 4)]
     public void TransitionsFadeThenLoadByIndex(string transition, int index)
