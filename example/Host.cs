@@ -30,11 +30,18 @@ public static class Host
         string[] words = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
         if (words.Length == 0 || words[0].StartsWith("#")) return;
         string rest = line.Trim().Substring(words[0].Length).Trim();
+        int needed = words[0] switch { "wait" or "press" or "click" => 2, "axis" or "touch" or "leave" => 3, _ => 1 };
+        if (words.Length < needed) { Console.WriteLine("missing argument to " + words[0]); return; }
+        float number = 0;
+        if ((words[0] == "wait" || words[0] == "axis") && !float.TryParse(words[needed - 1], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out number))
+        { Console.WriteLine("not a number " + words[needed - 1]); return; }
         switch (words[0])
         {
-            case "wait": Engine.Run(float.Parse(words[1], CultureInfo.InvariantCulture)); break;
-            case "axis": Input.SetAxis(words[1], float.Parse(words[2], CultureInfo.InvariantCulture)); break;
-            case "press": Input.Press(Enum.Parse<KeyCode>(words[1])); Engine.Frame(); break;
+            case "wait": Engine.Run(number); break;
+            case "axis": Input.SetAxis(words[1], number); break;
+            case "press":
+                if (!Enum.TryParse(words[1], out KeyCode key)) { Console.WriteLine("no key " + words[1]); break; }
+                Input.Press(key); Engine.Frame(); break;
             case "click": Click(words[1]); break;
             case "touch":
             case "leave":
@@ -55,6 +62,8 @@ public static class Host
     {
         string[] parts = target.Split('.');
         Type type = typeof(GameManagerScript).Assembly.GetType(parts[0]);
+        if (type != null && (parts.Length < 2 || type.GetMethod(parts[1]) == null))
+        { Console.WriteLine("no method " + target); return; }
         Engine.Frame(() =>
         {
             Component script = type == null ? null : Engine.Objects.Where(o => o.activeInHierarchy)
