@@ -48,9 +48,9 @@ public class EndlessCheckpointTriggerScript : MonoBehaviour
             other.gameObject.tag = "Dump";
             other.gameObject.SetActive(false);
 
-            // This reference is set only in mode 1, so an item entering in mode 0 reaches a null
-            // reference here.
-            endlessManagerScript.AddTime();
+            // The endless manager is looked up only in mode 1, so only there does an item add time.
+            if (GlobalScript.currentGameMode == 1)
+                endlessManagerScript.AddTime();
         }
 
         if (other.gameObject.tag == "Player")

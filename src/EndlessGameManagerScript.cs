@@ -168,14 +168,15 @@ public class EndlessGameManagerScript : MonoBehaviour
     }
     void MiscControls()
     {
-        // Space toggles between pause and resume, keyed on runGame.
+        // Space toggles between pause and resume, keyed on runGame; after game over or a passed
+        // level it no longer resumes.
         if (Input.GetKeyDown(KeyCode.Space))
         {
             if (runGame)
             {
                 PauseGame();
             }
-            else if (!runGame)
+            else if (!runGame && !gameOver)
             {
                 ResumeGame();
             }

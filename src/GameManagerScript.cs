@@ -133,7 +133,7 @@ public class GameManagerScript : MonoBehaviour
 					itemObject.GetComponent<PolygonCollider2D>().enabled = false;
 
 				itemObject.GetComponent<SpriteRenderer>().color = transparentColor;
-				// Unblocking does not undo this freeze.
+				// Unblocking releases this freeze, leaving rotation frozen as after any contact.
 				itemObject.GetComponent<Rigidbody2D>().constraints = RigidbodyConstraints2D.FreezeAll;
 				itemObject.transform.GetChild(0).gameObject.SetActive(false);
 
@@ -147,6 +147,7 @@ public class GameManagerScript : MonoBehaviour
 					itemObject.GetComponent<PolygonCollider2D>().enabled = true;
 
 				itemObject.GetComponent<SpriteRenderer>().color = Color.white;
+				itemObject.GetComponent<Rigidbody2D>().constraints = RigidbodyConstraints2D.FreezeRotation;
 				itemObject.transform.GetChild(0).gameObject.SetActive(true);
 			}
 
@@ -227,7 +228,8 @@ public class GameManagerScript : MonoBehaviour
 
 	public void MaxWeight()
 	{
-		if (totalWeight == 0)
+		// Below the warning band both texts are hidden.
+		if (totalWeight < 8)
 		{
 			MaxWeightReached.SetActive(false);
 			MaxWeightWarningText.SetActive(false);
@@ -302,7 +304,8 @@ public class GameManagerScript : MonoBehaviour
 				PauseGame();
 
 			}
-			else if (!runGame)
+			// After game over or a passed level Space no longer resumes.
+			else if (!runGame && !gameOver)
 			{
 				ResumeGame();
 

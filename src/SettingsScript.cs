@@ -42,7 +42,9 @@ public class SettingsScript : MonoBehaviour
         if(GlobalScript.keepMusicOn == false)
         {
             menuMusic.mute = false;
-            menuMusic.Play();
+            // Muting left the track playing, so Play only starts it when it is stopped.
+            if (!menuMusic.isPlaying)
+                menuMusic.Play();
             GlobalScript.keepMusicOn = true;
 
             SetSettingsButtons();

@@ -76,6 +76,7 @@ public class LevelTests : GameTest
         Assert.True(Get<BoxCollider2D>("Hammer").enabled);
         Assert.Equal(Color.white, Get<SpriteRenderer>("Hammer").color);
         Assert.True(Active("Hammer/Bottom"));
+        Assert.Equal(RigidbodyConstraints2D.FreezeRotation, Get<Rigidbody2D>("Hammer").constraints);
 
         Run("touch Wrench/Bottom Player", "wait 0.1");
         Assert.Equal(11, Game.totalWeight);
@@ -83,6 +84,11 @@ public class LevelTests : GameTest
         Run("touch Underwear/Bottom Wrench", "wait 0.1");
         Assert.Equal(12, Game.totalWeight);
         Assert.True(Active("MaxWeightReached"));
+        Assert.False(Active("MaxWeightWarningText"));
+        // The Wrench leaves and the Underwear with it: at 3 neither text stays.
+        Run("leave Wrench/Bottom Player", "wait 0.1");
+        Assert.Equal(3, Game.totalWeight);
+        Assert.False(Active("MaxWeightReached"));
         Assert.False(Active("MaxWeightWarningText"));
 
         Run("touch Gear LeftBarrier", "wait 0.1");
