@@ -8,7 +8,7 @@ using UnityEngine.SceneManagement;
 public class GameManagerScript : MonoBehaviour
 {
 	public bool runGame = true;
-	private UnityEngine.SceneManagement.Scene scene;
+	private Scene scene;
 	private PlayerControllerScript playerControllerScript;
 	private CameraControllerScript cameraControllerScript;
 	private SoundsManagerScript soundsManagerScript;
