@@ -24,16 +24,16 @@ public class EndlessObstaclesControllerScript : MonoBehaviour
     {
         // Endless obstacles tagged right move left at 4 units per second and those tagged left
         // move right, so each crosses toward the other side.
-        GameObject[] leftObstacles = GameObject.FindGameObjectsWithTag("Right Obstacle");
-        foreach (GameObject leftObstacle in leftObstacles)
-        {
-            leftObstacle.GetComponent<Rigidbody2D>().velocity = new Vector2(-4f, 0);
-        }
-
-        GameObject[] rightObstacles = GameObject.FindGameObjectsWithTag("Left Obstacle");
+        GameObject[] rightObstacles = GameObject.FindGameObjectsWithTag("Right Obstacle");
         foreach (GameObject rightObstacle in rightObstacles)
         {
-            rightObstacle.GetComponent<Rigidbody2D>().velocity = new Vector2(4f, 0);
+            rightObstacle.GetComponent<Rigidbody2D>().velocity = new Vector2(-4f, 0);
+        }
+
+        GameObject[] leftObstacles = GameObject.FindGameObjectsWithTag("Left Obstacle");
+        foreach (GameObject leftObstacle in leftObstacles)
+        {
+            leftObstacle.GetComponent<Rigidbody2D>().velocity = new Vector2(4f, 0);
         }
     }
 }
